@@ -1,0 +1,17 @@
+// Stand-in for Unity's Debug: messages go to the console.
+using System;
+
+namespace UnityEngine;
+
+public static class Debug
+{
+    public static void LogWarning(object message)
+    {
+        Console.WriteLine("Warning: " + message);
+    }
+
+    public static void LogError(object message)
+    {
+        Console.WriteLine("Error: " + message);
+    }
+}
