@@ -2,7 +2,6 @@
 // the scenes by build index, loads them, and runs one frame at a time as Unity does: Start, trigger
 // contacts, Update, coroutines, LateUpdate, then destroys and scene loads at the end of the frame.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -77,9 +76,9 @@ public static class Engine
             Send(behaviour, "Start");
         }
         Triggers();
-        Live<MonoBehaviour>().Where(b => b.started).ToList().ForEach(b => Send(b, "Update"));
+        Live<MonoBehaviour>().FindAll(b => b.started).ForEach(b => Send(b, "Update"));
         coroutines.ToList().ForEach(Step);
-        Live<MonoBehaviour>().Where(b => b.started).ToList().ForEach(b => Send(b, "LateUpdate"));
+        Live<MonoBehaviour>().FindAll(b => b.started).ForEach(b => Send(b, "LateUpdate"));
 
         var due = destroys.Where(d => d.time <= Time.time).ToList();
         destroys.RemoveAll(due.Contains);
@@ -175,7 +174,7 @@ public static class Engine
     // where one of them has a Rigidbody2D
     private static void Triggers()
     {
-        var colliders = Live<Collider2D>().ToList();
+        var colliders = Live<Collider2D>();
         var touching = new HashSet<(Collider2D, Collider2D)>();
         for (int i = 0; i < colliders.Count; i++)
         {
@@ -236,7 +235,8 @@ public static class Engine
         loading = true;
         scenes[buildIndex]();
         loading = false;
-        objects.ToList().ForEach(Awaken);
+        // Awaken goes on down to the children
+        objects.Where(o => o.transform.parent == null).ToList().ForEach(Awaken);
     }
 
     private static void DestroyNow(Object obj)
