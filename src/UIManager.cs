@@ -93,8 +93,7 @@ public class UIManager : SingletonBehaviour<UIManager>
     public void UpdateProgressBars()
     {
         developmentBar.CurrentValue = StatsManager.Instance.CurrentProgress;
-        // Reached through the singleton even though this is the same instance.
-        UIManager.Instance.energyBar.CurrentValue = StatsManager.Instance.Energy;
-        UIManager.Instance.motivationBar.CurrentValue = StatsManager.Instance.Motivation;
+        energyBar.CurrentValue = StatsManager.Instance.Energy;
+        motivationBar.CurrentValue = StatsManager.Instance.Motivation;
     }
 }
