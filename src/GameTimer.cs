@@ -34,7 +34,7 @@ public class GameTimer : MonoBehaviour
         int weeks = (int)PassedTime / OneWeek;
         // Reduced modulo 7 so whole weeks are not counted twice.
         int days = (int)PassedTime / OneDay % 7;
-        int hours = (int)PassedTime / OneHour % 24;
+        int hours = (int)PassedTime / OneHour % OneDay;
 
         // Format string "0 weeks 0 days 0 hours"
         string str = "";
