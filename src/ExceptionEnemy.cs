@@ -48,9 +48,8 @@ public class ExceptionEnemy : Enemy
 
     protected override void Spawn()
     {
-        float random = Random.value;
         // Picks the left or right side with equal odds.
-        float newX = random < 0.5 ? -1 : 1;
+        float newX = Random.value < 0.5 ? -1 : 1;
 
         // Instantiate at left/right by y axis
         // -spawnRadius <=> left side of camera

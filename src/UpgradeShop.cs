@@ -12,8 +12,7 @@ public class UpgradeShop : MonoBehaviour
         // One display per ShopItem, all spawned at the shop's position as children.
         for (int i = 0; i < shopItems.Length; i++)
         {
-            var position = transform.position;
-            var item = Instantiate(shopItemPrefab, position, Quaternion.identity, transform).GetComponent<ItemDisplay>();
+            var item = Instantiate(shopItemPrefab, transform.position, Quaternion.identity, transform).GetComponent<ItemDisplay>();
             // Stops at the first instance without ItemDisplay, so the later items get no display.
             if (item == null)
             {
