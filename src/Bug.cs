@@ -41,9 +41,9 @@ public class Bug : Enemy
 
     protected override void Spawn()
     {
-        float floatingAngle = UnityEngine.Random.Range(0f, 360f) * Mathf.Deg2Rad;
+        float randomAngle = UnityEngine.Random.Range(0f, 360f) * Mathf.Deg2Rad;
         // Point on a circle of spawnRadius around the origin, e.g. 90 degrees gives (0, 12).
-        Vector3 newPos = new Vector3(Mathf.Cos(floatingAngle), Mathf.Sin(floatingAngle)) * spawnRadius;
+        Vector3 newPos = new Vector3(Mathf.Cos(randomAngle), Mathf.Sin(randomAngle)) * spawnRadius;
         transform.position = newPos;
     }
 
